@@ -12,8 +12,8 @@ namespace GeneXus.Procedure
 {
 	public abstract class GXProcedure
 	{
-		public IGxContext context;
-		public bool IsMain;
+		protected IGxContext context;
+		protected bool IsMain;
 		public msglist GX_msglist = new msglist();
 
 		public abstract void initialize( );

@@ -3,9 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.IO;
 using System.Reflection;
-using System.Text;
 using System.Xml.Linq;
 
 namespace GeneXus.Utils
@@ -93,13 +91,13 @@ namespace GeneXus.Utils
 			if (end < s.Length && (s[end] == '-' || s[end] == '+'))
 				end++;
 			bool point = false;
-			while (end < s.Length && (char.IsDigit(s[end]) || (!point && s.Substring(end).StartsWith(decimalPoint))))
+			while (end < s.Length && (char.IsDigit(s[end]) || (!point && s[end] == decimalPoint[0])))
 			{
-				point = point || !char.IsDigit(s[end]);
+				point = point || s[end] == decimalPoint[0];
 				end++;
 			}
 			decimal value;
-			return decimal.TryParse(s.Substring(0, end).Replace(decimalPoint, "."), NumberStyles.Number, CultureInfo.InvariantCulture, out value) ? value : 0;
+			return decimal.TryParse(s.Substring(0, end).Replace(decimalPoint[0], '.'), NumberStyles.Number, CultureInfo.InvariantCulture, out value) ? value : 0;
 		}
 	}
 

@@ -139,10 +139,10 @@ namespace GeneXus.Programs.Tests
 				ids[i] = (short)(i + 1);
 			string[] pal = new string[100], val = new string[100], id = new string[100];
 			short ult = 0;
-			new pcardatatadicional(context).execute(7, 2, ref ids, ref pal, ref val, ref id, ref ult);
+			new pcardatatadicional(context).execute(7, 1, ref ids, ref pal, ref val, ref id, ref ult);
 			Assert.Equal(6, ult);
 			Assert.Equal(new[] { "AD1", "AD2", "AD3", "AD4", "AD5", "AD6" }, pal.Take(6));
-			Assert.Equal(new[] { "           1234.50", "texto", "05/03/26", "S", "                20", "               1.23456" }, val.Take(6));
+			Assert.Equal(new[] { "           1234.50", "texto", "05/03/26", "S", "                10", "               1.23456" }, val.Take(6));
 			Assert.Equal(new[] { "D", "I", "I", "I", "D", "D" }, id.Take(6));
 		}
 
