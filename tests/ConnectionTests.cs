@@ -98,6 +98,8 @@ namespace GeneXus.Programs.Tests
 		{
 			File.WriteAllText("gente.ini", "servidor=dbhost\nusuario=" + Encrypt("xxsa") + "\ncontrasenia=" + Encrypt("xxotra") + "\n");
 			Assert.Equal("otra", Connect("Default").UserPassword);
+			GxDataStore ds = (GxDataStore)context.GetDataStore("Master");
+			Assert.Equal("Database=master;Server=dbhost;", new beforeconnectnet(context).executeUdp(ref ds).Connection.Data);
 		}
 
 		[Fact]

@@ -115,6 +115,8 @@ namespace GeneXus.Programs.Tests
 			Assert.Equal(new[] { 0m, 0m }, montep[4]);
 			Assert.Equal(new[] { 0m, 0m }, montep[3]);
 			Assert.Equal(new[] { 0m, 0m }, irpf[0]);
+			decimal[][] irnrUdp = Table();
+			Assert.Equal(new[] { 1m, 12m }, new papoimponibles(context).executeUdp(ref montep, ref irpf, ref irnrUdp)[2]);
 		}
 
 		private static decimal[][] Table()

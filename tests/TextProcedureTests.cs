@@ -71,10 +71,12 @@ namespace GeneXus.Programs.Tests
 		[Fact]
 		public void PsusticlavesReplacesKeywordsAlignedToTheirLength()
 		{
-			string linea = "/COMIENZOPLANTILLA Nombre: NOMFUN...... Nro: NUMFUN.. CED.. /FINPLANTILLA";
+			string linea = "/COMIENZOPLANTILLA Nombre: NOMFUN...... Nro: NUMFUN.. CED.. /FINPLANTILLA", lineaUdp = linea;
 			string[] pal = { "NOMFUN", "NUMFUN", "CED", "" }, val = { "Juan Perez", "123", "12345678" }, id = { "I", "D", "D" };
 			new psusticlaves(context).execute(ref linea, ref pal, ref val, ref id);
 			Assert.Equal("                   Nombre: Juan Perez   Nro:      123 45678" + new string(' ', 14), linea);
+			new psusticlaves(context).executeUdp(ref lineaUdp, ref pal, ref val, ref id);
+			Assert.Equal(linea, lineaUdp);
 		}
 
 		[Fact]

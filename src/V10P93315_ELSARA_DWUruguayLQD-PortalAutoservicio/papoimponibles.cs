@@ -50,7 +50,8 @@ namespace GeneXus.Programs
 		}
 
 		public decimal[][] executeUdp( ref decimal[][] aP0_ImponMontep ,
-		                               ref decimal[][] aP1_ImponIRPF )
+		                               ref decimal[][] aP1_ImponIRPF ,
+		                               ref decimal[][] aP2_ImponIRNR )
 		{
 			execute(ref aP0_ImponMontep, ref aP1_ImponIRPF, ref aP2_ImponIRNR);
 			return AV10ImponIRNR ;

@@ -36,7 +36,7 @@ namespace GeneXus.Programs
          aP0_DBConnection=this.AV11DBConnection;
       }
 
-      public GxDataStore executeUdp( )
+      public GxDataStore executeUdp( ref GxDataStore aP0_DBConnection )
       {
          execute(ref aP0_DBConnection);
          return AV11DBConnection ;
@@ -50,7 +50,7 @@ namespace GeneXus.Programs
          objbeforeconnectnet.context.SetSubmitInitialConfig(context);
          objbeforeconnectnet.initialize();
          ThreadPool.QueueUserWorkItem( PropagateCulture(new WaitCallback( executePrivateCatch )),objbeforeconnectnet);
-         aP0_DBConnection=this.AV11DBConnection;
+         aP0_DBConnection=objbeforeconnectnet.AV11DBConnection;
       }
 
       private void executePrivateCatch( Object stateInfo )

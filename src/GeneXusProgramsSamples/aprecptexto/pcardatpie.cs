@@ -486,6 +486,7 @@ namespace GeneXus.Programs
          AV34ult = (short)(AV34ult+1);
          AV26pal[AV34ult-1] = "FIRMA";
          AV35val[AV34ult-1] = AV29TextoFirma;
+         AV18id[AV34ult-1] = "I";
          if ( AV22LargoImpLetras > 0 )
          {
             AV25nLin = (short)(LVCharUtil.LinesWrap( AV19ImpLetras, AV22LargoImpLetras));

@@ -38,7 +38,8 @@ namespace GeneXus.Programs {
 
 		public string[] executeUdp( ref string aP0_linea ,
 									ref string[] aP1_pal ,
-									ref string[] aP2_val )
+									ref string[] aP2_val ,
+									ref string[] aP3_id )
 		{
 			execute(ref aP0_linea, ref aP1_pal, ref aP2_val, ref aP3_id);
 			return AV20id ;
