@@ -207,7 +207,6 @@ namespace GeneXus.Programs
 		private IGxDataStore dsDefault ;
 		private decimal[][] aP0_ImponMontep ;
 		private decimal[][] aP1_ImponIRPF ;
-		private decimal[][] aP2_ImponIRNR ;
 		private GeneXus.Data.NTier.IDataStoreProvider pr_default ;
 		private short[] P00152_A28ConId ;
 		private short[] P00152_A21AporConId ;

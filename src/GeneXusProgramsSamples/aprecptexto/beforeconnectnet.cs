@@ -166,7 +166,6 @@ namespace GeneXus.Programs
       private string Gx_msg ;
       private string GXt_char1 ;
       private string AV9base ;
-      private GxDataStore aP0_DBConnection ;
       private GxDataStore AV11DBConnection ;
       private SdtsdtGlobal AV15sdtGlobal ;
       private SdtSDT_Datos_Conexion AV16SDT_Datos_Conexion ;

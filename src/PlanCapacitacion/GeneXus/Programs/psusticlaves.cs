@@ -303,7 +303,6 @@ namespace GeneXus.Programs {
 		string aP0_linea ;
 		string[] aP1_pal ;
 		string[] aP2_val ;
-		string[] aP3_id ;
 	}
 
 }
